@@ -44,7 +44,7 @@ public class ARGuiLayer:MonoBehaviour
 
   public virtual void setItem( int index )
   {
-    currentItem = ARGUI_items[ index ];
+    currentItem = ARGUI_items[ index+1 ];
     setARGUITextureFromItemIndex ( index );
     Refresh();
   }

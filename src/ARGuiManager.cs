@@ -1237,6 +1237,17 @@ public class ARGuiManager : MonoBehaviour
                     this.arSocialManager.status = SocialStatus.TWITTER_SCREENSHOT_SUCCESS;
                 }
             }
+            else if (network == SOCIAL_NETWORK_TYPE.GP)
+            {
+                if (!this.googleplusUploaded)
+                {
+                    this.arSocialManager.PostScreenshotGooglePlus(this.screenshooter.screenshotPath);
+                }
+                else
+                {
+                    this.arSocialManager.status = SocialStatus.GOOGLEPLUS_SCREENSHOT_SUCCESS;
+                }
+            }
         }
         return;
     }
