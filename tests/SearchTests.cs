@@ -1,0 +1,43 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class SearchTests
+{
+	/// <summary>The atlas of the query's first letter, searched as SearchManager does once the text is entered.</summary>
+	private static SearchManager Search(string text, int limit = 15)
+	{
+		Player.Reset();
+		SearchManager search = new GameObject("Search").AddComponent<SearchManager>();
+		search.InitAtlases();
+		search.max_found = limit;
+		search.searchText = text;
+		search.searchState = SearchState.FINISHED_ENTERING_TEXT;
+		search.Update();
+		return search;
+	}
+
+	private static string[] Found(SearchManager search)
+	{
+		return Enumerable.Range(0, search.num_found).Select(search.GetResultAtIndex).ToArray();
+	}
+
+	[Fact]
+	public void GetCitiesMatchesThePrefixThenTheStateAndStopsAtTheLimit()
+	{
+		Assert.Equal(new[] { "Springfield, IL USA", "Springfield, MA USA", "Springfield, MO USA" }, Found(Search("spr")));
+		Assert.Equal(new[] { "Springfield, IL USA" }, Found(Search(" Spr, il")));
+		Assert.Equal(new[] { "Boston, MA USA" }, Found(Search("bos, ma")));
+		Assert.Equal(new[] { "Boston, MA USA", "Boston, LIN United Kingdom" }, Found(Search("Boston")));
+		Assert.Equal(new[] { "Praha, Czech Republic" }, Found(Search("praha")));
+		Assert.Equal(2, Search("s", 2).num_found);
+		Assert.Equal(SearchState.SELECTING_RESULT, Search("Sxx, nowhere").searchState);
+	}
+
+	[Fact]
+	public void AQueryWithNoAtlasOrABlankOneEndsTheSearch()
+	{
+		Assert.Equal(SearchState.IDLE, Search("Xanten").searchState);
+		Assert.Equal(SearchState.IDLE, Search("   ").searchState);
+	}
+}
