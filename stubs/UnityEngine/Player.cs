@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Reflection;
 
 namespace UnityEngine
@@ -36,6 +37,14 @@ namespace UnityEngine
 		private static readonly Dictionary<(Type, string, int), MethodInfo> methods = new Dictionary<(Type, string, int), MethodInfo>();
 		private static bool loading;
 		private static int phase;
+
+		/// <summary>Scripts run in the invariant culture, as in the engine's player, whatever the
+		/// phone's language.</summary>
+		static Player()
+		{
+			CultureInfo.DefaultThreadCurrentCulture = CultureInfo.InvariantCulture;
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		}
 
 		public static int frameCount { get; private set; }
 		public static IReadOnlyList<GameObject> Objects => objects.FindAll(o => !o.destroyed);
