@@ -22,11 +22,6 @@ namespace UnityEngine
 			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
 			if (go != null) go.kept = true;
 		}
-
-		public override string ToString()
-		{
-			return name;
-		}
 	}
 
 	public sealed class GameObject : Object
@@ -44,7 +39,6 @@ namespace UnityEngine
 		}
 
 		public Transform transform { get; }
-		public bool activeSelf => activeSelfValue;
 		public bool active => activeSelfValue;
 		public bool activeInHierarchy => activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
