@@ -37,10 +37,9 @@ public class ConnectionManager : MonoBehaviour {
 		// Rebuilding from the parts drops milliseconds and the Kind, so the result is whole
 		// seconds with the value read as local wall time.
 		DateTime sTime = new DateTime(dateTime.Year,dateTime.Month,dateTime.Day,dateTime.Hour,dateTime.Minute,dateTime.Second);
-		// The epoch is shifted to local time so that both sides of the subtraction are local. The
-		// result is then seconds since 1970-01-01 UTC for a local input, as long as the UTC offset
-		// at the epoch matches the offset at that date.
-		TimeSpan tspan = sTime-new DateTime(1970,1,1,0,0,0).ToLocalTime();
+		// The local time is turned to UTC at its own date's offset, so the result is seconds since
+		// 1970-01-01 UTC whatever the zone's offset was at the epoch.
+		TimeSpan tspan = sTime.ToUniversalTime()-new DateTime(1970,1,1,0,0,0,DateTimeKind.Utc);
 		return tspan.TotalSeconds;
 	}
 	
