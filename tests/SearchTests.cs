@@ -40,4 +40,22 @@ public class SearchTests
 		Assert.Equal(SearchState.IDLE, Search("Xanten").searchState);
 		Assert.Equal(SearchState.IDLE, Search("   ").searchState);
 	}
+
+	[Fact]
+	public void SelectingAResultWithBadCoordinatesIsNotAValidSelection()
+	{
+		SearchManager search = Search("Boston");
+		search.SelectResult(0);
+		Assert.True(search.validSelection);
+		Assert.Equal(("Boston", 42.3601f, -71.0589f), (search.selectedLocationName, search.selectedLatitude, search.selectedLongitude));
+		search.resultsCoordinates[1] = "52.9789,north";
+		search.SelectResult(1);
+		Assert.False(search.validSelection);
+		search.resultsCoordinates[1] = "-,-0.0266";
+		search.SelectResult(1);
+		Assert.False(search.validSelection);
+		search.getCities("", 5);
+		search.SelectResult(0);
+		Assert.False(search.validSelection);
+	}
 }
