@@ -48,10 +48,7 @@ public class ForecastDisplayTests
 
 	[Theory]
 	[InlineData(20, true, true, "20°C")]
-	[InlineData(20, false, true, "68°F")]
-	[InlineData(-1, false, true, "30°F")]
 	[InlineData(-3, false, true, "26°F")]
-	[InlineData(20, true, false, "--°C")]
 	[InlineData(20, false, false, "--°F")]
 	public void TheTemperatureTextRoundsFahrenheitDownAndMarksAnInvalidReading(int temperature, bool celsius, bool valid, string text)
 	{

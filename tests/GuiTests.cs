@@ -38,7 +38,6 @@ public class GuiTests
 		Corners();
 
 		// Turned, the landscape layout shows and the corners move to the smaller view; lying flat keeps it.
-
 		App.Do("orient landscapeleft");
 		App.Run(0.1f);
 		Assert.True(App.Shown("Landscape"));
