@@ -117,7 +117,6 @@ namespace UnityEngine
 
 	public struct RaycastHit
 	{
-		public Vector3 point;
 	}
 
 	public static class Mathf

@@ -36,7 +36,7 @@ namespace UnityEngine
 		public static string persistentDataPath { get; set; } = Path.Combine(Path.GetTempPath(), "weather-ar");
 
 		/// <summary>The language of a locale such as "it_IT.UTF-8", as the phone reports it.</summary>
-		public static SystemLanguage LanguageOf(string locale)
+		private static SystemLanguage LanguageOf(string locale)
 		{
 			string code = (locale ?? string.Empty).Split('_', '.', '-')[0];
 			try
