@@ -393,8 +393,8 @@ public class ARApplicationManager : MonoBehaviour {
 
     public virtual void downloadForecastsDataForCurrentLocation() {
         // Requests every slot for every day: four day-time slots for each day. For example, with 5
-        // days this is 20 requests. Every request carries the same currentDateTime; the day and
-        // slot indexes say which cell each result goes into.
+        // days this is 20 requests. Every request carries the same start date, today, whatever
+        // day is shown; the day and slot indexes say which cell each result goes into.
         for(int day = 0; day < currentLocationForecasts.numberOfDaysForecasts; day++) {
             for(int time = 0; time < 4; time++) {
                 Location loc = currentLocationForecasts.location;
@@ -402,7 +402,7 @@ public class ARApplicationManager : MonoBehaviour {
                 AR_connection_manager.DownloadForecast(loc.latitude,
                                                        loc.longitude,
                                                        loc.altitude,
-                                                       currentDateTime,
+                                                       currentDateTime.AddDays(-currentDayIndex),
                                                        LocationMode.CURRENT_LOCATION,
                                                        -1,
                                                        day, time);
@@ -418,7 +418,7 @@ public class ARApplicationManager : MonoBehaviour {
                 AR_connection_manager.DownloadForecast(loc.latitude,
                                                        loc.longitude,
                                                        loc.altitude,
-                                                       currentDateTime,
+                                                       currentDateTime.AddDays(-currentDayIndex),
                                                        LocationMode.SEARCH_LOCATION,
                                                        -1,
                                                        day, time);
@@ -451,7 +451,7 @@ public class ARApplicationManager : MonoBehaviour {
                 AR_connection_manager.DownloadForecast(loc.latitude,
                                                        loc.longitude,
                                                        loc.altitude,
-                                                       currentDateTime,
+                                                       currentDateTime.AddDays(-currentDayIndex),
                                                        LocationMode.CURRENT_LOCATION,
                                                        -1,
                                                        day, time);
@@ -461,7 +461,7 @@ public class ARApplicationManager : MonoBehaviour {
                 AR_connection_manager.DownloadForecast(loc.latitude,
                                                        loc.longitude,
                                                        loc.altitude,
-                                                       currentDateTime,
+                                                       currentDateTime.AddDays(-currentDayIndex),
                                                        LocationMode.SEARCH_LOCATION,
                                                        -1,
                                                        day, time);

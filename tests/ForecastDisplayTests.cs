@@ -32,6 +32,26 @@ public class ForecastDisplayTests
 	}
 
 	[Fact]
+	public void ARefreshOnALaterDayKeepsThatDaysRows()
+	{
+		App.Start();
+		Assert.True(Expected.AllForecasts());
+		DateTime dayAfterTomorrow = Expected.Start.AddDays(2);
+		foreach (string name in new[] { "GuiDismisser", "TimePanelNext", "TimePanelNext", "TimeItemNoon" })
+		{
+			App.Do("tap " + name);
+			App.Run(0.1f);
+		}
+		Forecast[] shown = Expected.Stored.daysForecasts[2].forecasts;
+		foreach (Forecast forecast in shown) forecast.valid = false;
+		App.Do("tap ForecastRefresh");
+		Assert.True(App.Until(() => shown.Take(4).All(f => f.valid), 60f));
+		for (int slot = 0; slot < 4; slot++)
+			Assert.Equal(float.Parse(Expected.Row(dayAfterTomorrow, slot)[9], System.Globalization.CultureInfo.InvariantCulture), shown[slot].temperature);
+		Assert.Equal(Expected.Celsius(Expected.Row(dayAfterTomorrow, 2)), App.Text("Temperature"));
+	}
+
+	[Fact]
 	public void TheTemperatureUnitChosenIsKeptForTheNextLaunch()
 	{
 		App.Start();
