@@ -35,9 +35,10 @@ public class SearchTests
 	}
 
 	[Fact]
-	public void AQueryWithNoAtlasOrABlankOneEndsTheSearch()
+	public void EveryLetterHasAnAtlasAndAQueryWithNoneOrABlankOneEndsTheSearch()
 	{
-		Assert.Equal(SearchState.IDLE, Search("Xanten").searchState);
+		Assert.All("ABCDEFGHIJKLMNOPQRSTUVWXYZ", letter => Assert.NotEqual(0, Search(letter.ToString()).num_found));
+		Assert.Equal(SearchState.IDLE, Search("Århus").searchState);
 		Assert.Equal(SearchState.IDLE, Search("   ").searchState);
 	}
 
