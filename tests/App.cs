@@ -83,6 +83,13 @@ public static class App
 		Run(wait);
 	}
 
+	/// <summary>A command, then a moment, as a person's next touch comes a moment later.</summary>
+	public static void Step(string command, float seconds = 0.3f)
+	{
+		Do(command);
+		Run(seconds);
+	}
+
 	public static GameObject Find(string name) => Player.Find(name);
 	public static T Get<T>(string name) where T : Component => Find(name).GetComponent<T>();
 	public static string Text(string name) => Get<TextMesh>(name).text;

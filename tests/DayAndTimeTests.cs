@@ -13,12 +13,7 @@ public class DayAndTimeTests
 		Assert.Equal(day < 4, App.Shown("TimePanelNext"));
 	}
 
-	/// <summary>A tap, then a few frames, as a person's next touch comes a moment later.</summary>
-	private static void Tap(string name)
-	{
-		App.Do("tap " + name);
-		App.Run(0.1f);
-	}
+	private static void Tap(string name) => App.Step("tap " + name, 0.1f);
 
 	private static void Sweep(params string[] zones)
 	{

@@ -38,10 +38,7 @@ public class ForecastDisplayTests
 		Assert.True(Expected.AllForecasts());
 		DateTime dayAfterTomorrow = Expected.Start.AddDays(2);
 		foreach (string name in new[] { "GuiDismisser", "TimePanelNext", "TimePanelNext", "TimeItemNoon" })
-		{
-			App.Do("tap " + name);
-			App.Run(0.1f);
-		}
+			App.Step("tap " + name, 0.1f);
 		Forecast[] shown = Expected.Stored.daysForecasts[2].forecasts;
 		foreach (Forecast forecast in shown) forecast.valid = false;
 		App.Do("tap ForecastRefresh");

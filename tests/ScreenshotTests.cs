@@ -5,16 +5,10 @@ using Xunit;
 
 public class ScreenshotTests
 {
-	private static void Step(string command, float seconds = 0.3f)
-	{
-		App.Do(command);
-		App.Run(seconds);
-	}
-
 	private static void TakeScreenshot(string orientation)
 	{
-		Step("orient " + orientation);
-		Step("tap CameraButton", 1.5f);
+		App.Step("orient " + orientation);
+		App.Step("tap CameraButton", 1.5f);
 	}
 
 	private static int Posts() => Directory.GetFiles(Path.Combine(Application.persistentDataPath, "outbox")).Length;
@@ -23,8 +17,8 @@ public class ScreenshotTests
 	public void TheCameraButtonShowsTheScreenshotBlurredWithTheSocialButtonsAndSavesIt()
 	{
 		App.Start();
-		Step("orient landscapeleft");
-		Step("tap GuiDismisser");
+		App.Step("orient landscapeleft");
+		App.Step("tap GuiDismisser");
 		Assert.False(App.Shown("SocialButtons"));
 		TakeScreenshot("landscapeleft");
 		Assert.Equal("screenshot", App.Texture("ScreenshotPreview"));
@@ -34,7 +28,7 @@ public class ScreenshotTests
 		byte[] png = File.ReadAllBytes(Path.Combine(Application.persistentDataPath, "screenshot.png"));
 		Assert.Equal(new byte[] { 137, 80, 78, 71, 13, 10, 26, 10 }, png.Take(8));
 		Assert.Equal(new Vector2(1f, 1f), App.Find("ScreenshotPreview").renderer.material.textureScales["_MainTex"]);
-		Step("tap DismissButton");
+		App.Step("tap DismissButton");
 		Assert.False(App.Get<Blur>("ProjectionCamera").enabled);
 		TakeScreenshot("landscaperight");
 		Assert.Equal(new Vector2(-1f, -1f), App.Find("ScreenshotPreview").renderer.material.textureScales["_MainTex"]);
@@ -45,20 +39,20 @@ public class ScreenshotTests
 	public void EachNetworkGetsTheScreenshotOnceAndItsButtonTurnsOn()
 	{
 		App.Start();
-		Step("orient landscapeleft");
-		Step("tap GuiDismisser");
+		App.Step("orient landscapeleft");
+		App.Step("tap GuiDismisser");
 		TakeScreenshot("landscapeleft");
 		string[] buttons = { "Facebook", "Twitter", "GooglePlus" };
 		for (int i = 0; i < buttons.Length; i++)
 		{
-			Step("tap " + buttons[i], 1f);
+			App.Step("tap " + buttons[i], 1f);
 			Assert.Equal(i + 1, Posts());
 			Assert.True(App.Shown("Success"));
 			Assert.Equal(buttons[i].ToLowerInvariant() + "_on", App.Texture(buttons[i]));
 		}
 		App.Run(4f);
 		Assert.False(App.Shown("Success"));
-		Step("tap Facebook", 1f);
+		App.Step("tap Facebook", 1f);
 		Assert.Equal(3, Posts());
 		Assert.True(App.Shown("Success"));
 	}
