@@ -92,9 +92,9 @@ using Object = UnityEngine.Object;
 			this.screenWidth = Screen.width;
 			this.screenHeight = Screen.height;
 			this.screenAspectRatio = this.screenWidth / this.screenHeight;
-			// A wider screen is fitted to the full width. Example: a 2.0 screen and a 1.5 image
-			// fit the width, at height width/1.5.
-			if (!(this.screenAspectRatio <= this.splashImageAspectRatio))
+			// A narrower screen is fitted to the full width, a wider one to the full height.
+			// Example: a 2.0 screen and a 1.5 image fit the height, at width height*1.5.
+			if (this.screenAspectRatio <= this.splashImageAspectRatio)
 			{
 				this.scaledWidth = this.screenWidth;
 				this.scaledHeight = this.scaledWidth / this.splashImageAspectRatio;

@@ -21,6 +21,9 @@ public class StartAndServiceTests
 		Assert.Equal(new[] { "", "3", "2", "1" }, shown);
 		Assert.InRange(Time.time, 4f, 4.2f);
 		Assert.False(App.Get<GUITexture>("Launcher").enabled);
+		// The 4:3 splash fits inside the portrait screen, centred.
+		Rect inset = App.Get<GUITexture>("Launcher").pixelInset;
+		Assert.Equal((-540f, -405f, 1080f, 810f), (inset.x, inset.y, inset.width, inset.height));
 		Assert.True(App.Until(() => App.Text("DaySmall") != "", 1f));
 	}
 
