@@ -48,11 +48,11 @@ using Object = UnityEngine.Object;
 		}
 		
 		/// <summary>
-		/// Throws on an empty text, since Substring would get a length of -1.
+		/// Leaves an empty text empty.
 		/// </summary>
 		public virtual void removeCharacter()
 		{
-			this.textField.text = this.textField.text.Substring(0, (int) (this.textField.text.Length - 1));
+			this.textField.text = this.textField.text.Substring(0, Math.Max(0, this.textField.text.Length - 1));
 			TextMeshFixer.fixLenghtAndSize(textField);
 		}
 		

@@ -25,6 +25,9 @@ public class WidgetTests
 		Assert.Equal("CC", App.Text("KeyboardTextField"));
 		App.Do("enter KeyboardHandle KeyboardRemove");
 		Assert.Equal("C", App.Text("KeyboardTextField"));
+		App.Do("enter KeyboardHandle KeyboardRemove");
+		App.Get<ARGuiTextField>("KeyboardTextField").removeCharacter();
+		Assert.Equal("", App.Text("KeyboardTextField"));
 		App.Do("release");
 	}
 
