@@ -39,6 +39,7 @@ public class ARGuiCircularList:MonoBehaviour
   public virtual void setEntries (string[] new_entries)
   {
     entries = new_entries;
+    if (entriesIndex > entries.Length-1) entriesIndex = entries.Length-1;
     updateEntries();
   }
 

@@ -87,6 +87,8 @@ public class WidgetTests
 		list.Next();
 		Assert.Equal(2, list.entriesIndex);
 		Assert.Equal(new[] { "a", "b", "c", "", "" }, list.displayedEntries);
+		list.setEntries(new[] { "x", "y" });
+		Assert.Equal("y", list.getSelection());
 	}
 
 	[Fact]
