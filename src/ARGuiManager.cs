@@ -413,10 +413,10 @@ public class ARGuiManager : MonoBehaviour
                     fixedPosition = position - 1.76f;
                 }
             }
-            // A second highlight on the row already marked does not move it. It only schedules the
-            // highlighter to hide after 5 seconds, and only if no such hide is already pending, so
-            // repeated touches never stack timers.
-            if ((this.highlighter.transform.position.y == fixedPosition))
+            // A second highlight on the row already marked and shown does not move it. It only
+            // schedules the highlighter to hide after 5 seconds, and only if no such hide is
+            // already pending, so repeated touches never stack timers. A hidden one is shown again.
+            if (this.highlighter.active && (this.highlighter.transform.position.y == fixedPosition))
             {
                 if (!this.IsInvoking("DismissHighlighter"))
                 {

@@ -31,6 +31,12 @@ public class SearchJobTests
 		App.Step("tap SearchToggle");
 		Assert.Equal("Prague", App.Text("LocationSmall"));
 		Assert.Equal(TemperatureNow("Prague"), App.Text("Temperature"));
+		// A new search highlights the row touched, the same row as before too.
+		App.Step("tap SearchToggle");
+		App.Step("type Bos");
+		App.Step("press Result0");
+		Assert.True(App.Shown("Highlighter"));
+		Assert.Equal("Boston", App.Text("HighlighterCity"));
 	}
 
 	[Fact]
