@@ -187,9 +187,9 @@ public class ConnectionManager : MonoBehaviour {
 		WWWForm form = new WWWForm();
 		form.AddField("app_id",appId);
 		form.AddField("request_type","REQUEST_TYPE_REVERSE_GEOCODING");
-		form.AddField("latitude",latitude.ToString());
-		form.AddField("longitude",longitude.ToString());
-		form.AddField("altitude",altitude.ToString());
+		form.AddField("latitude",latitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		form.AddField("longitude",longitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		form.AddField("altitude",altitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		form.AddField("locale_code",locale_code);
 			
 		//Download
@@ -231,9 +231,9 @@ public class ConnectionManager : MonoBehaviour {
 		WWWForm form = new WWWForm();
 		form.AddField("app_id",appId);
 		form.AddField("request_type","REQUEST_TYPE_FORECAST");
-		form.AddField("latitude",latitude.ToString());
-		form.AddField("longitude",longitude.ToString());
-		form.AddField("altitude",altitude.ToString());
+		form.AddField("latitude",latitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		form.AddField("longitude",longitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
+		form.AddField("altitude",altitude.ToString(System.Globalization.CultureInfo.InvariantCulture));
 		// The slot hour is dayTimeIndex*6, so dayTimeIndex must stay within 0 to 3 (hours 0, 6,
 		// 12, 18). A value of 4 or more gives an hour of 24 or above, and the DateTime constructor
 		// throws. Minutes and seconds are dropped, so the request always names the start of a

@@ -308,12 +308,12 @@ public class SearchManager : MonoBehaviour {
 			string[] coords = (RuntimeServices.Coerce(resultsCoordinates[index], typeof(string)) as string).Split(","[0]);
 			// Set true first, then cleared if either coordinate fails to parse.
 			validSelection = true;
-			// Parsing uses the current culture, so a comma decimal locale may reject "39.8".
-			if (!(float.TryParse((string)(RuntimeServices.Coerce(coords[0], typeof(string))), out selectedLatitude))) {
+			// The atlases write coordinates with a dot, so they are parsed in the invariant culture.
+			if (!(float.TryParse((string)(RuntimeServices.Coerce(coords[0], typeof(string))), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out selectedLatitude))) {
 				Debug.Log((RuntimeServices.op_Addition(RuntimeServices.op_Addition("ERROR: could not parse latitude for selected location (", coords[0]), ").")));
 				validSelection = false;
 			}
-			if (!(float.TryParse((string)(RuntimeServices.Coerce(coords[1], typeof(string))), out selectedLongitude))) {
+			if (!(float.TryParse((string)(RuntimeServices.Coerce(coords[1], typeof(string))), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out selectedLongitude))) {
 				Debug.Log((RuntimeServices.op_Addition(RuntimeServices.op_Addition("ERROR: could not parse longitude for selected location (", coords[1]), ").")));
 				validSelection = false;
 			}

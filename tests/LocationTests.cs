@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Xunit;
@@ -17,6 +18,21 @@ public class LocationTests
 		Assert.True(App.Until(() => App.Text("LocationSmall") == "Boston", 60f));
 		Assert.Equal("Boston", App.Text("Location"));
 		Assert.Equal("Boston", App.Text("LocationInPanel"));
+	}
+
+	[Fact]
+	public void OnAPhoneThatWritesDecimalCommasThePlaceIsNamedAndItsForecastsArrive()
+	{
+		try
+		{
+			App.Start(tweak: () => CultureInfo.CurrentCulture = new CultureInfo("it-IT"));
+			Assert.True(App.Until(() => App.Text("LocationSmall") == "Prague", 60f));
+			Assert.True(Expected.AllForecasts());
+		}
+		finally
+		{
+			CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
+		}
 	}
 
 	[Fact]

@@ -1,3 +1,4 @@
+using System.Globalization;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -49,6 +50,10 @@ public class SearchTests
 		search.SelectResult(0);
 		Assert.True(search.validSelection);
 		Assert.Equal(("Boston", 42.3601f, -71.0589f), (search.selectedLocationName, search.selectedLatitude, search.selectedLongitude));
+		CultureInfo.CurrentCulture = new CultureInfo("it-IT");
+		try { search.SelectResult(0); }
+		finally { CultureInfo.CurrentCulture = CultureInfo.InvariantCulture; }
+		Assert.Equal((42.3601f, -71.0589f), (search.selectedLatitude, search.selectedLongitude));
 		search.resultsCoordinates[1] = "52.9789,north";
 		search.SelectResult(1);
 		Assert.False(search.validSelection);
