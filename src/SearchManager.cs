@@ -156,14 +156,14 @@ public class SearchManager : MonoBehaviour {
 	}
 
 	public virtual void showKeyboard() {
-		// Creates the keyboard only once; later calls just reopen it.
+		// Creates the keyboard only once; later calls reopen it and keep the keyboard Open returns.
 		if (!(Application.isEditor) && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(keyboard, null)) {
 			TouchScreenKeyboard.hideInput = true;
 			keyboard = new TouchScreenKeyboard(string.Empty, TouchScreenKeyboardType.Default, false, false, false, true, string.Empty);
 		}
 		if (!(Application.isEditor) && !Boo.Lang.Runtime.RuntimeServices.EqualityOperator(keyboard, null)) {
 			TouchScreenKeyboard.hideInput = true;
-			TouchScreenKeyboard.Open(string.Empty, TouchScreenKeyboardType.Default, false, false, false, true, string.Empty);
+			keyboard = TouchScreenKeyboard.Open(string.Empty, TouchScreenKeyboardType.Default, false, false, false, true, string.Empty);
 		}
 	}
 
