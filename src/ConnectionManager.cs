@@ -217,7 +217,7 @@ public class ConnectionManager : MonoBehaviour {
 			} else {
 				//Set error
 				errorStatus=false;
-				errorMessage=download.error;
+				errorMessage="Weather service could not name the location.";
 			}
 					
 			//Report event to callback
@@ -288,7 +288,7 @@ public class ConnectionManager : MonoBehaviour {
 			} else {
 				//Set error
 				errorStatus=false;
-				errorMessage=download.error;
+				errorMessage="Weather service has no forecast for the request.";
 				//Invalid marker
 				forecast.valid=false;
 			}
