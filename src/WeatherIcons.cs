@@ -71,6 +71,7 @@ public class WeatherIcons : MonoBehaviour {
 	public virtual int ComputeScoreForArrays(Array array_A, Array array_B)
 	{
 		int count = 0;
+		float score = 0;
 		if (array_A.length != array_B.length)
 		{
 			Debug.Log("WARNING: arrays sizes do not match.");
@@ -79,6 +80,7 @@ public class WeatherIcons : MonoBehaviour {
 		
 		for (int element_idx = 0; element_idx < array_A.length; element_idx++)
 		{
+			count = 0;
 			if (null == array_B[element_idx])
 			{
 				count++;
@@ -88,17 +90,20 @@ public class WeatherIcons : MonoBehaviour {
 				count += CountOccurrences(ToLangArray(array_A[element_idx]), ToLangArray(array_B[element_idx]));
 			}
 			
-			// The weight multiplies the running total, not just this slot's matches, so earlier
-			// slots are scaled again by every later weight. The result is truncated to int at each
-			// step. With weights 1, 2, 2, 1.5, 1.25, 1 and per-slot matches 1, 1, 1, 1, 1, 0, the
-			// total runs 1, 4, 10, 16, 21, 21.
+			// Each slot's matches are scaled by that slot's weight alone and added up; the total is
+			// truncated to int at the end. With weights 1, 2, 2, 1.5, 1.25, 1 and per-slot matches
+			// 1, 1, 1, 1, 1, 0, the score is 7.75, so 7.
 			if (weights != null && use_weights)
 			{
-				count = (int)(count * weights[element_idx]);
+				score += count * weights[element_idx];
+			}
+			else
+			{
+				score += count;
 			}
 		}
 		
-		return count;
+		return (int)score;
 	}
 	
 	/// <summary>

@@ -29,11 +29,11 @@ public class IconTests
 	}
 
 	[Fact]
-	public void EachWeightScalesTheRunningScoreAndANullSlotCountsOne()
+	public void EachSlotCountsByItsOwnWeightAndANullSlotCountsOne()
 	{
 		WeatherIcons icons = Icons();
-		Assert.Equal(21, icons.ComputeScoreForArrays(Morning, Entry(new[] { ARFog.AR_FOG_LIGHT })));
-		Assert.Equal(22, icons.ComputeScoreForArrays(Morning, Entry(null)));
+		Assert.Equal(7, icons.ComputeScoreForArrays(Morning, Entry(new[] { ARFog.AR_FOG_LIGHT })));
+		Assert.Equal(8, icons.ComputeScoreForArrays(Morning, Entry(null)));
 		Assert.Equal(0, icons.ComputeScoreForArrays(Morning, new object[] { null, null, null, null, null }));
 		icons.use_weights = false;
 		Assert.Equal(5, icons.ComputeScoreForArrays(Morning, Entry(new[] { ARFog.AR_FOG_LIGHT })));
@@ -50,6 +50,12 @@ public class IconTests
 			["c"] = Entry(new[] { ARFog.AR_FOG_ABSENT }, null, ARSkyCondition.AR_SKY_CLOUDY)
 		};
 		Assert.Equal("a", icons.Match(Morning, map));
+		// A matching precipitation outweighs a matching time of day.
+		object[] night = Entry(new[] { ARFog.AR_FOG_ABSENT });
+		night[0] = new[] { ARDayTime.AR_TIME_NIGHT };
+		object[] rain = Entry(new[] { ARFog.AR_FOG_ABSENT });
+		rain[2] = new[] { ARPrecipitation.AR_PRECIPITATION_LIKELY };
+		Assert.Equal("n", icons.Match(Morning, new Hashtable { ["n"] = night, ["r"] = rain }));
 		object[] none = { new[] { ARDayTime.AR_TIME_NIGHT }, new[] { ARSkyCondition.AR_SKY_CLEAR }, new[] { ARPrecipitation.AR_PRECIPITATION_LIKELY },
 			new[] { ARSnow.AR_SNOW_HEAVY }, new[] { ARWind.AR_WIND_STRONG }, new[] { ARFog.AR_FOG_HEAVY } };
 		Assert.Equal("", icons.Match(Morning, new Hashtable { ["x"] = none, ["y"] = none }));
