@@ -3,8 +3,7 @@ using UnityEngine;
 using Object = UnityEngine.Object;
 
 /// <summary>
-/// Each frame sets _Matrix0 on its own material to a z rotation that grows by 10 degrees per
-/// second.
+/// Each frame sets _Matrix0 on its own material to a z rotation of rotation degrees.
 /// </summary>
 [Serializable]
 	public class FixScreenshotOrientation : MonoBehaviour
@@ -33,7 +32,7 @@ using Object = UnityEngine.Object;
 		
 		public virtual void Update()
 		{
-			Matrix4x4 orientationMatrix = Matrix4x4.TRS(Vector3.zero, Quaternion.Euler(0f, 0f, Time.time * 10), Vector3.one);
+			Matrix4x4 orientationMatrix = Matrix4x4.TRS(Vector3.zero, Quaternion.Euler(0f, 0f, this.rotation), Vector3.one);
 			this.renderer.material.SetMatrix("_Matrix0", orientationMatrix);
 		}
 		

@@ -71,7 +71,7 @@ public class HelperTests
 		App.Do("orient landscapeleft");
 		App.Do("tap GuiDismisser");
 		App.Run(0.1f);
-		Assert.Equal(Quaternion.Euler(0f, 0f, Time.time * 10), preview.matrices["_Matrix0"].rotation);
+		Assert.Equal(Quaternion.Euler(0f, 0f, 90f), preview.matrices["_Matrix0"].rotation);
 		App.Do("orient portrait");
 		App.Run(0.1f);
 		ARGUI_circular_drag drag = App.Get<ARGUI_circular_drag>("CursorHandle");
