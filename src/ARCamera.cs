@@ -130,6 +130,11 @@ public class ARCamera:MonoBehaviour
     webcam_texture.Pause ();
   }
 
+  public virtual void OnDestroy()
+  {
+    webcam_texture.Stop();
+  }
+
   public virtual void Main()
   {
   }

@@ -40,6 +40,11 @@ public class test:MonoBehaviour
   public virtual void Update()
   {
   }
+
+  public virtual void OnDestroy()
+  {
+    webcam_texture.Stop();
+  }
 	
   public virtual void Main()
   {

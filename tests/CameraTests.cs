@@ -17,7 +17,13 @@ public class CameraTests
 		Assert.True(gui.isPlaying);
 		Assert.Equal(" - Back Camera - Front Camera", App.Get<GUIText>("DevicesText").text);
 		Assert.Equal("Back Camera", App.Texture("CameraTest"));
-		Assert.True(((WebCamTexture)App.Find("CameraTest").renderer.material.mainTexture).isPlaying);
+		var test = (WebCamTexture)App.Find("CameraTest").renderer.material.mainTexture;
+		Assert.True(test.isPlaying);
+		// Leaving the scene closes the cameras it opened.
+		Application.LoadLevel(0);
+		App.Run(0.1f);
+		Assert.False(feed.isPlaying);
+		Assert.False(test.isPlaying);
 	}
 
 	[Fact]

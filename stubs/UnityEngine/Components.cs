@@ -119,6 +119,7 @@ namespace UnityEngine
 		public bool isPlaying { get; private set; }
 		public void Play() { isPlaying = true; }
 		public void Pause() { isPlaying = false; }
+		public void Stop() { isPlaying = false; }
 	}
 
 	public class TextMesh : Component

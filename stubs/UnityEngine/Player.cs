@@ -1,5 +1,5 @@
 // Stand-in for the Unity player loop: scenes by index, the life cycle (Main, Awake, Start, Update,
-// OnGUI), coroutines and what they wait on, Invoke and messages by name. The host drives it.
+// OnGUI, OnDestroy), coroutines and what they wait on, Invoke and messages by name. The host drives it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -152,6 +152,9 @@ namespace UnityEngine
 
 		private static void Destroy(GameObject go)
 		{
+			if (go.awoken)
+				foreach (Component c in go.components.ToArray())
+					if (c is MonoBehaviour b) Send(b, "OnDestroy", null);
 			go.destroyed = true;
 			objects.Remove(go);
 			StopCoroutines(go);
