@@ -54,6 +54,7 @@ public class ARGUI_circular_drag:MonoBehaviour
     originalPosition = rigidbody.transform.position;
     // clear prev Point
     prevPoint = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+    screenPoint = gui_camera.WorldToScreenPoint(gameObject.transform.position);
     // Store Offset when you first click (Local)
     offset = gameObject.transform.position - gui_camera.ScreenToWorldPoint(new Vector3 (prevPoint.x, prevPoint.y, screenPoint.z));
     // Radius is the planar distance from the press point to the object's position. The z

@@ -60,7 +60,7 @@ using Object = UnityEngine.Object;
 		{
 			this.originalPosition = this.rigidbody.transform.position;
 			this.prevPoint = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-			// screenPoint is never assigned here, so its z stays 0 for the conversion.
+			this.screenPoint = this.gui_camera.WorldToScreenPoint(this.gameObject.transform.position);
 			this.offset = this.gameObject.transform.position - this.gui_camera.ScreenToWorldPoint(new Vector3(this.prevPoint.x, this.prevPoint.y, this.screenPoint.z));
 		}
 		

@@ -10,7 +10,7 @@ using Object = UnityEngine.Object;
 		/// </summary>
 		public virtual void Awake()
 		{
-			this.camera.orthographicSize = Screen.height / 2;
+			this.camera.orthographicSize = Screen.height / 2f;
 		}
 		
 		public virtual void Start()

@@ -4,10 +4,6 @@ using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
 
-/// <summary>
-/// The lowercase onMouseEnter and onMouseExit are not Unity message names, so Unity never calls
-/// them automatically.
-/// </summary>
 [Serializable]
 	public class GUITextureMouse : MonoBehaviour
 	{
@@ -15,12 +11,12 @@ using Object = UnityEngine.Object;
 		
 		public string levelToLoad;
 		
-		public virtual void onMouseEnter()
+		public virtual void OnMouseEnter()
 		{
 			this.guiTexture.texture = this.rollOverTexture;
 		}
 		
-		public virtual void onMouseExit()
+		public virtual void OnMouseExit()
 		{
 		}
 		

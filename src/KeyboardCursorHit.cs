@@ -83,6 +83,7 @@ using Object = UnityEngine.Object;
 			this.constraintsSet = false;
 			this.originalPosition = this.rigidbody.transform.position;
 			this.prevPoint = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
+			this.screenPoint = this.gui_camera.WorldToScreenPoint(this.gameObject.transform.position);
 			this.offset = this.gameObject.transform.position - this.gui_camera.ScreenToWorldPoint(new Vector3(this.prevPoint.x, this.prevPoint.y, this.screenPoint.z));
 		}
 		
@@ -92,8 +93,8 @@ using Object = UnityEngine.Object;
 			curScreenPoint = new Vector3();
 			float mouseX = UnityEngine.Input.mousePosition.x;
 			Vector3 mousePosition = UnityEngine.Input.mousePosition;
-			// screenPoint.z stays 0, and z is kept from the current position so the handle stays
-			// in its plane.
+			// screenPoint.z is the handle's depth from the press, and z is kept from the current
+			// position so the handle stays in its plane.
 			curScreenPoint = new Vector3((float) mouseX, (float) mousePosition.y, this.screenPoint.z);
 			Vector3 curPosition = this.gui_camera.ScreenToWorldPoint(curScreenPoint);
 			this.rigidbody.transform.position = new Vector3(curPosition.x, curPosition.y, (float) this.rigidbody.transform.position.z);

@@ -201,6 +201,14 @@ namespace UnityEngine
 			return new Vector3(c.x + (p.x - Screen.width / 2f) * unit, c.y + (p.y - Screen.height / 2f) * unit, c.z + p.z);
 		}
 
+		/// <summary>The inverse of ScreenToWorldPoint: z is the depth in front of the camera.</summary>
+		public Vector3 WorldToScreenPoint(Vector3 w)
+		{
+			float unit = orthographicSize / (Screen.height / 2f);
+			Vector3 c = transform.position;
+			return new Vector3((w.x - c.x) / unit + Screen.width / 2f, (w.y - c.y) / unit + Screen.height / 2f, w.z - c.z);
+		}
+
 		public Ray ScreenPointToRay(Vector3 p)
 		{
 			return new Ray(ScreenToWorldPoint(p), new Vector3(0f, 0f, 1f));
