@@ -1,5 +1,6 @@
 // Stand-in for the Unity player loop: scenes by index, the life cycle (Main, Awake, Start, Update,
-// OnGUI, OnDestroy), coroutines and what they wait on, Invoke and messages by name. The host drives it.
+// OnGUI, OnDestroy), coroutines and what they wait on, Invoke and messages by name. The host
+// drives it.
 using System;
 using System.Collections;
 using System.Collections.Generic;
